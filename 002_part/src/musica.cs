@@ -1,0 +1,14 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class musica : MonoBehaviour
+{
+    public void Awake()
+    {
+        DontDestroyOnLoad(transform.gameObject);
+    }
+
+    public void Main() {
+    }
+}

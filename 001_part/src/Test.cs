@@ -7,7 +7,7 @@ public class Test : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-	
+		StartCoroutine (MoveCoroutine ());
 	}
 	
 	// Update is called once per frame

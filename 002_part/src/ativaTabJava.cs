@@ -21,7 +21,7 @@ public class ativaTabJava : MonoBehaviour
         }
     }
 
-    public void OnTriggerEnter2D(Collision2D other)
+    public void OnTriggerEnter2D(Collider2D other)
     {
         if (other.gameObject.tag == "player")
         {

@@ -83,7 +83,6 @@ namespace UnityEngine
 		static HashSet<KeyCode> now = new HashSet<KeyCode> (), before = now;
 
 		internal static void Frame () { before = now; now = new HashSet<KeyCode> (Engine.keys); }
-		public static bool GetKey (KeyCode k) { return now.Contains (k); }
 		public static bool GetKeyDown (KeyCode k) { return now.Contains (k) && !before.Contains (k); }
 		public static bool GetKeyUp (KeyCode k) { return before.Contains (k) && !now.Contains (k); }
 		public static float GetAxis (string name) { return name == "Horizontal" ? Engine.axis : 0; }

@@ -228,7 +228,7 @@ public class Jobs
 	}
 
 	[Fact]
-	public void ativaTabJava_shows_the_tab_once_touched ()
+	public void ativaTabJava_shows_a_tab_each_frame_once_touched ()
 	{
 		GameObject wall = New ("wall");
 		wall.transform.position = new Vector3 (2, 0, 0);
@@ -239,6 +239,8 @@ public class Jobs
 		Engine.Touch (wall, New ("hero", "player"), true);
 		Engine.Frame (0.1f);
 		Assert.Equal (2, GameObject.Find ("tab(Clone)").transform.position.x);
+		Engine.Frame (0.1f);
+		Assert.Equal (2, Engine.objects.FindAll (o => o.name == "tab(Clone)").Count);
 	}
 
 	[Fact]

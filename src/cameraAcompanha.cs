@@ -20,7 +20,7 @@ public class cameraAcompanha : MonoBehaviour
     {
         player = GameObject.FindWithTag("player");
 
-        posicao = player.gameObject.GetComponent(typeof(Transform)) as Transform;
+        posicao = player.transform;
 
         transform.position = Vector3.SmoothDamp(transform.position, posicao.position, ref velocity, smoothTime);
         Vector3 posicaoCamera = transform.position;

@@ -11,7 +11,7 @@ public class start : MonoBehaviour
     // Use this for initialization
     public void Start()
     {
-        animPlayer = player.GetComponent(typeof(Animator)) as Animator;
+        animPlayer = player.GetComponent<Animator>();
     }
 
     // Update is called once per frame

@@ -114,12 +114,10 @@ namespace UnityEngine
 			Engine.objects.Add (this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public void SetActive (bool value) { activeSelf = value; }
 		public static GameObject Find (string name) { return Engine.objects.Find (o => o.activeSelf && o.name == name); }
 		public static GameObject FindWithTag (string tag) { return Engine.objects.Find (o => o.activeSelf && o.tag == tag); }
-		public Component GetComponent (Type type) { return components.Find (type.IsInstanceOfType); }
-		public T GetComponent<T> () where T : Component { return GetComponent (typeof (T)) as T; }
+		public T GetComponent<T> () where T : Component { return components.Find (c => c is T) as T; }
 		public T AddComponent<T> () where T : Component { return (T)AddComponent (typeof (T)); }
 
 		public Component AddComponent (Type type)
@@ -149,7 +147,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer> (); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem> (); } }
 		public T GetComponent<T> () where T : Component { return gameObject.GetComponent<T> (); }
-		public Component GetComponent (Type type) { return gameObject.GetComponent (type); }
 
 		public static void Destroy (GameObject o) { Engine.objects.Remove (o); }
 		public static void DontDestroyOnLoad (GameObject o) { o.kept = true; }

@@ -25,7 +25,7 @@ public class ativaTabJava : MonoBehaviour
     {
         if (other.gameObject.tag == "player")
         {
-            encostou = true; ;
+            encostou = true;
         }
     }
 }
